@@ -127,12 +127,12 @@ public class GamePlayController : MonoBehaviour
 			}
 			pausePanel.SetActive(false);
 		}
-		else if(tempGO.name==replayButton.name)
+		else if(tempGO.name==replayButton.name||tempGO.name==retryLevelButton.name)
 		{
 			ourAds.SendMessage("HideAdmobBanner",SendMessageOptions.DontRequireReceiver);
 			Application.LoadLevel(Application.loadedLevel);	
 		}
-		else if(tempGO.name==mainMenuButton.name)
+		else if(tempGO.name==mainMenuButton.name||tempGO.name==mainMenuFromLosePanel.name||tempGO.name==mainMenuFromLevelUp.name||tempGO.name==homeMissionButton.name)
 		{
 			Application.LoadLevel(0);	
 		}
