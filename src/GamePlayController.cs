@@ -174,7 +174,7 @@ public class GamePlayController : MonoBehaviour
 	{
 		if(Application.loadedLevelName=="Stage1 Level1 Scene")
 		{
-			Application.LoadLevel("Stage3 Level1 Scene");
+			Application.LoadLevel("Stage1 Level2 Scene");
 		}
 		else if(Application.loadedLevelName=="Stage1 Level2 Scene")
 		{

@@ -107,7 +107,7 @@ public class EffectTests : SceneTest
 		Host.Frame();
 		Assert.False(silent.isPlaying);
 		Assert.True(music.isPlaying);
-		Assert.Equal(0, music.volume);
+		Assert.Equal(1, music.volume);
 
 		PlayerPrefs.SetInt("StageNo", 3);
 		PlayerPrefs.SetInt("LevelNo", 0);

@@ -77,9 +77,11 @@ public class GameTests : SceneTest
 		game.mainMenuFromLosePanel.SendMessage("OnClick");
 		game.homeMissionButton.SendMessage("OnClick");
 		game.nextLevelButton.SendMessage("OnClick");
+		Application.loadedLevelName = "Stage1 Level1 Scene";
+		game.nextLevelButton.SendMessage("OnClick");
 		Application.loadedLevelName = "Bonus Scene";
 		game.nextmissionButton.SendMessage("OnClick");
-		Assert.Equal(new[] { "LoadLevel 2", "LoadLevel 2", "LoadLevel 0", "LoadLevel 0", "LoadLevel Stage1 Level3 Scene" },
+		Assert.Equal(new[] { "LoadLevel 2", "LoadLevel 2", "LoadLevel 0", "LoadLevel 0", "LoadLevel Stage1 Level3 Scene", "LoadLevel Stage1 Level2 Scene" },
 			Host.log.FindAll(line => line.StartsWith("LoadLevel")));
 	}
 
