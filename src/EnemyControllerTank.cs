@@ -61,13 +61,13 @@ public class EnemyControllerTank : MonoBehaviour {
             // exactly 1, not only at 0.
             if (Time.timeScale == 1)
             {
-                float speed1 = speed * Time.deltaTime;
+                float step = speed * Time.deltaTime;
 
                 // The tank stops 5 units short of the attack point; once runningPlayer turns false
                 // it never drives again, even if it is moved away.
                 if (Vector3.Distance(gameObject.transform.position, positionToAttack.gameObject.transform.position) > 5.0F && presentState == enemyState.Runing && runningPlayer)
                 {
-                    transform.position = Vector3.MoveTowards(transform.position, positionToAttack.transform.position, speed1);
+                    transform.position = Vector3.MoveTowards(transform.position, positionToAttack.transform.position, step);
                 }
                 else
                 {

@@ -11,8 +11,7 @@ public class RecieveHealth : MonoBehaviour
 		/// </summary>
 		void AddHealth()
 		{
-			GameObject aa=GameObject.FindGameObjectWithTag("GamePlayController");
-			aa.SendMessage("AddHealth",heathToAdd,SendMessageOptions.DontRequireReceiver);
+			GameObject.FindGameObjectWithTag("GamePlayController").SendMessage("AddHealth",heathToAdd,SendMessageOptions.DontRequireReceiver);
 			Destroy(gameObject);
 		}
 }
