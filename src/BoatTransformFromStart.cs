@@ -46,7 +46,7 @@ public class BoatTransformFromStart : MonoBehaviour
         {
             if (Vector3.Distance(gameObject.transform.position, backwardPosition.gameObject.transform.position) > 2)
             {
-                transform.position = Vector3.MoveTowards(transform.position, backwardPosition.transform.position, move); ;
+                transform.position = Vector3.MoveTowards(transform.position, backwardPosition.transform.position, move);
             }
             else
             {

@@ -20,6 +20,6 @@ public class EndPointTrigger : MonoBehaviour {
 	void OnTriggerEnter(Collider col)
 	{
 		Debug.Log("Triggered");
-		Debug.Log(string.Empty + col.gameObject.tag);
+		Debug.Log(col.gameObject.tag);
 	}
 }
